@@ -143,11 +143,9 @@ public static class Program
 	/// </summary>
 	static GameObject Item(GameObject popup, string tag, float x, float y, float z, params Type[] types)
 	{
-		GameObject go = Make(tag, tag, x, y, z, popup, typeof(Renderer), typeof(Collider));
-		foreach(Type t in types)
-		{
-			go.AddComponent(t);
-		}
+		GameObject go = Make(tag, tag, x, y, z, popup, types);
+		go.AddComponent<Renderer>();
+		go.AddComponent<Collider>();
 		return go;
 	}
 

@@ -794,7 +794,8 @@ namespace UnityEngine
 			frame++;
 			time += seconds;
 			Time.deltaTime = seconds;
-			foreach(MonoBehaviour b in Behaviours())
+			List<MonoBehaviour> all = Behaviours();
+			foreach(MonoBehaviour b in all)
 			{
 				if(!b.started && b.enabled && Live(b))
 				{
@@ -802,7 +803,7 @@ namespace UnityEngine
 					Call(b, "Start", null);
 				}
 			}
-			foreach(MonoBehaviour b in Behaviours())
+			foreach(MonoBehaviour b in all)
 			{
 				if(b.started && b.enabled && Live(b))
 				{
