@@ -77,9 +77,9 @@ public static class Program
 
 	/// <summary>
 	/// Presses on the object of that name, or else that tag, through whichever camera's ray meets
-	/// it on screen (else the main camera's), moves the pointer over ten frames to the screen point of the
-	/// world point given, and releases on the next frame; a drag prints where the object and a
-	/// turned camera stand before the release.
+	/// it on screen (else the main camera's), moves the pointer over ten frames to the screen point
+	/// of the world point given, and releases on the next frame; a drag prints where the object
+	/// and a turned camera stand before the release.
 	/// </summary>
 	static void Drag(string name, Vector3? to)
 	{

@@ -584,10 +584,15 @@ namespace UnityEngine
 		public float volume = 1.0f;
 		public bool isPlaying { get; private set; }
 
+		/// <summary>
+		/// The clip's name, or the object's when it has none.
+		/// </summary>
+		string Heard { get { return clip != null ? clip.name : name; } }
+
 		public void Play()
 		{
 			isPlaying = true;
-			Engine.Write("sound " + (clip != null ? clip.name : name));
+			Engine.Write("sound " + Heard);
 		}
 
 		public void PlayOneShot(AudioClip clip)
@@ -598,13 +603,13 @@ namespace UnityEngine
 		public void Pause()
 		{
 			isPlaying = false;
-			Engine.Write("pause " + (clip != null ? clip.name : name));
+			Engine.Write("pause " + Heard);
 		}
 
 		public void Stop()
 		{
 			isPlaying = false;
-			Engine.Write("stop " + (clip != null ? clip.name : name));
+			Engine.Write("stop " + Heard);
 		}
 	}
 

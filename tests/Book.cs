@@ -12,6 +12,11 @@ static class Book
 	public static Cam_Tilt Cam { get { return Camera.main.GetComponent<Cam_Tilt>(); } }
 
 	/// <summary>
+	/// What the cover shows while the book is closed.
+	/// </summary>
+	public static readonly string[] Cover = { "A_G_Title", "Read_A", "Read_B", "Full_Version" };
+
+	/// <summary>
 	/// Opens the book, with the log of the opening cleared.
 	/// </summary>
 	public static Cam_Tilt Open()

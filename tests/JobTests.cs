@@ -24,7 +24,7 @@ public class JobTests
 		Book.Run("tap Read_A");
 		Assert.Equal(1, cam.nNow);
 		Assert.True(Book.Logged("animation Flip_Front_F"));
-		foreach(string name in new[] { "A_G_Title", "Read_A", "Read_B", "Full_Version" })
+		foreach(string name in Book.Cover)
 		{
 			Assert.False(GameObject.Find(name).renderer.enabled);
 		}
@@ -71,7 +71,7 @@ public class JobTests
 		Assert.False(GameObject.Find("Read_A").renderer.enabled);
 		Book.Run("wait 0.5");
 		Assert.Equal(0, cam.nNow);
-		foreach(string name in new[] { "A_G_Title", "Read_A", "Read_B", "Full_Version" })
+		foreach(string name in Book.Cover)
 		{
 			Assert.True(GameObject.Find(name).renderer.enabled);
 		}
