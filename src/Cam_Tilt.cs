@@ -137,7 +137,7 @@ public class Cam_Tilt : MonoBehaviour
 	public static bool move_s07_bouquet;
 	public static bool move_s07_item5;
 	public static bool move_s07_crown;
-	public static bool move_s07_netcklace;
+	public static bool move_s07_necklace;
 	public static bool move_s07_ring;
 	
 	private RaycastHit hit = new RaycastHit();
@@ -239,7 +239,7 @@ public class Cam_Tilt : MonoBehaviour
 		move_s07_bouquet = true;
 		move_s07_item5 = true;
 		move_s07_crown = true;
-		move_s07_netcklace = true;
+		move_s07_necklace = true;
 		move_s07_ring = true;
 	}
 	
@@ -312,7 +312,7 @@ public class Cam_Tilt : MonoBehaviour
 		move_s07_bouquet = true;
 		move_s07_item5 = true;
 		move_s07_crown = true;
-		move_s07_netcklace = true;
+		move_s07_necklace = true;
 		move_s07_ring = true;
 	}
 
@@ -462,7 +462,7 @@ public class Cam_Tilt : MonoBehaviour
 					hitname == "s07_bouquet" && move_s07_bouquet ||
 					hitname == "s07_item5" && move_s07_item5 ||
 					hitname == "s07_crown" && move_s07_crown ||
-					hitname == "s07_necklace" && move_s07_netcklace ||
+					hitname == "s07_necklace" && move_s07_necklace ||
 					hitname == "s07_ring" && move_s07_ring)
 					{
 					    
@@ -596,7 +596,7 @@ public class Cam_Tilt : MonoBehaviour
 							obj_s07_crown = GameObject.FindWithTag("s07_crown");
 							SoundObject.GetComponent<Sound_Switch>().PlaySound(28);
 						}
-						else if(hitname == "s07_necklace" && move_s07_netcklace)
+						else if(hitname == "s07_necklace" && move_s07_necklace)
 						{
 							obj_s07_necklace = GameObject.FindWithTag("s07_necklace");
 							SoundObject.GetComponent<Sound_Switch>().PlaySound(28);
@@ -1050,7 +1050,7 @@ public class Cam_Tilt : MonoBehaviour
 						}
 						break;
 					case "s07_necklace":
-						if(move_s07_netcklace)
+						if(move_s07_necklace)
 						{
 							iTween.MoveTo(obj_s07_necklace, new Vector3(4.32f, 2.27f, 4.69f), 2.0f);
 						}

@@ -76,7 +76,7 @@ public class GameLogic_S07 : MonoBehaviour
 				{
 					bouquet.animation.Play();
 				}
-				if(Cam_Tilt.move_s07_netcklace)
+				if(Cam_Tilt.move_s07_necklace)
 				{
 					necklace.animation.Play();
 				}
@@ -198,7 +198,7 @@ public class GameLogic_S07 : MonoBehaviour
 		} 
 		else if (other.tag == "s07_necklace") 
 		{
-			Cam_Tilt.move_s07_netcklace = false;
+			Cam_Tilt.move_s07_necklace = false;
 			
 			Hashtable h4 = new Hashtable();
 			h4.Add("position", new Vector3(-2.59f,1.66f,2.78f));
