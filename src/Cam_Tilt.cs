@@ -160,7 +160,7 @@ public class Cam_Tilt : MonoBehaviour
 
     private static GameObject s08_cind;
 
-    private Plane obj;
+    private Plane dragPlane;
     private float hitDist;
 	
 	// Use this for initialization
@@ -470,9 +470,9 @@ public class Cam_Tilt : MonoBehaviour
 						// The plane faces the camera and passes through the object, so the object
 						// keeps its depth while it follows the pointer. The value of clickOffset
 						// is added to the hit point.
-						obj = new Plane(Camera.main.transform.forward ,currTarget.position);
+						dragPlane = new Plane(Camera.main.transform.forward ,currTarget.position);
 						
-						obj.Raycast(inputRay, out hitDist);
+						dragPlane.Raycast(inputRay, out hitDist);
 						currTarget.position = inputRay.GetPoint(hitDist) + clickOffset;
 					}
 				} // object moving END
@@ -829,12 +829,12 @@ public class Cam_Tilt : MonoBehaviour
 						
 						else
 						{
-								Vector3 dist = disc.eulerAngles;
+								Vector3 angles = disc.eulerAngles;
 								// Disc yaw equals its start yaw plus the pointer's turn. For
 								// example, discOffset 10, dummyOffset 30 and pointer now 75 give
 								// 10 + 45 = 55.
-								dist.y = discOffset + (dummyPointer.eulerAngles.y - dummyOffset);
-								disc.eulerAngles = dist;
+								angles.y = discOffset + (dummyPointer.eulerAngles.y - dummyOffset);
+								disc.eulerAngles = angles;
 								
 							    // when head rotation complete, show clothed cinderella show
 							    if(!isCompleteS08) {
