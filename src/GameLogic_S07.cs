@@ -161,67 +161,67 @@ public class GameLogic_S07 : MonoBehaviour
 		{
 			Cam_Tilt.move_s07_bouquet = false;
 
-			Hashtable h1 = new Hashtable();
-			h1.Add("position", new Vector3(-2.55f,1.2f,2.92f));
-			h1.Add("onComplete", "completeMoveGen");
-			h1.Add("onCompleteParams", 0);
-			h1.Add("speed", 3.5f);
-			h1.Add("onCompleteTarget", this.gameObject);
+			Hashtable hash = new Hashtable();
+			hash.Add("position", new Vector3(-2.55f,1.2f,2.92f));
+			hash.Add("onComplete", "completeMoveGen");
+			hash.Add("onCompleteParams", 0);
+			hash.Add("speed", 3.5f);
+			hash.Add("onCompleteTarget", this.gameObject);
 			
-			iTween.MoveTo(Cam_Tilt.obj_s07_bouquet, h1);
+			iTween.MoveTo(Cam_Tilt.obj_s07_bouquet, hash);
   		} 
 		else if (other.tag == "s07_item5") 
 		{
 			Cam_Tilt.move_s07_item5 = false;
 
-			Hashtable h2 = new Hashtable();
-			h2.Add("position", new Vector3(-2.55f,2.4f,2.59f));
-			h2.Add("onComplete", "completeMoveGen");
-			h2.Add("onCompleteParams", 0);
-			h2.Add("speed", 3.5f);
-			h2.Add("onCompleteTarget", this.gameObject);
+			Hashtable hash = new Hashtable();
+			hash.Add("position", new Vector3(-2.55f,2.4f,2.59f));
+			hash.Add("onComplete", "completeMoveGen");
+			hash.Add("onCompleteParams", 0);
+			hash.Add("speed", 3.5f);
+			hash.Add("onCompleteTarget", this.gameObject);
 			
-			iTween.MoveTo(Cam_Tilt.obj_s07_item5, h2);
+			iTween.MoveTo(Cam_Tilt.obj_s07_item5, hash);
 		} 
 		else if (other.tag == "s07_crown") 
 		{
 			Cam_Tilt.move_s07_crown = false;
 			
-			Hashtable h3 = new Hashtable();
-			h3.Add("position", new Vector3(-2.55f,3.36f,2.79f));
-			h3.Add("onComplete", "completeMoveGen");
-			h3.Add("onCompleteParams", 0);
-			h3.Add("speed", 3.5f);
-			h3.Add("onCompleteTarget", this.gameObject);
+			Hashtable hash = new Hashtable();
+			hash.Add("position", new Vector3(-2.55f,3.36f,2.79f));
+			hash.Add("onComplete", "completeMoveGen");
+			hash.Add("onCompleteParams", 0);
+			hash.Add("speed", 3.5f);
+			hash.Add("onCompleteTarget", this.gameObject);
 			
-			iTween.MoveTo(Cam_Tilt.obj_s07_crown, h3);
+			iTween.MoveTo(Cam_Tilt.obj_s07_crown, hash);
 		} 
 		else if (other.tag == "s07_necklace") 
 		{
 			Cam_Tilt.move_s07_necklace = false;
 			
-			Hashtable h4 = new Hashtable();
-			h4.Add("position", new Vector3(-2.59f,1.66f,2.78f));
-			h4.Add("onComplete", "completeMoveGen");
-			h4.Add("onCompleteParams", 0);
-			h4.Add("speed", 3.5f);
-			h4.Add("onCompleteTarget", this.gameObject);
+			Hashtable hash = new Hashtable();
+			hash.Add("position", new Vector3(-2.59f,1.66f,2.78f));
+			hash.Add("onComplete", "completeMoveGen");
+			hash.Add("onCompleteParams", 0);
+			hash.Add("speed", 3.5f);
+			hash.Add("onCompleteTarget", this.gameObject);
 			
-			iTween.MoveTo(Cam_Tilt.obj_s07_necklace, h4);
+			iTween.MoveTo(Cam_Tilt.obj_s07_necklace, hash);
 		} 
 		else if (other.tag == "s07_ring") // ring
 		{
 			Cam_Tilt.move_s07_ring = false;
 			
-			Hashtable h5 = new Hashtable();
-			h5.Add("position", new Vector3(-2.59f,1.66f,2.0f));
-			h5.Add("onComplete", "completeMoveGen");
+			Hashtable hash = new Hashtable();
+			hash.Add("position", new Vector3(-2.59f,1.66f,2.0f));
+			hash.Add("onComplete", "completeMoveGen");
 			// 1 marks the ring so completeMoveGen hides it.
-			h5.Add("onCompleteParams", 1);
-			h5.Add("speed", 3.5f);
-			h5.Add("onCompleteTarget", this.gameObject);
+			hash.Add("onCompleteParams", 1);
+			hash.Add("speed", 3.5f);
+			hash.Add("onCompleteTarget", this.gameObject);
 			
-			iTween.MoveTo(Cam_Tilt.obj_s07_ring, h5);
+			iTween.MoveTo(Cam_Tilt.obj_s07_ring, hash);
 		}
 	}
 }
