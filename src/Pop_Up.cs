@@ -25,31 +25,31 @@ public class Pop_Up : MonoBehaviour {
 		switch(sel)
 		{
 		case 1:
-			Instantiate(popup_scene_01, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_01, Vector3.zero, Quaternion.identity);
 			break;
 		case 2:
-			Instantiate(popup_scene_02, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_02, Vector3.zero, Quaternion.identity);
 			break;
 		case 3:
-			Instantiate(popup_scene_03, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_03, Vector3.zero, Quaternion.identity);
 			break;
 		case 4:
-			Instantiate(popup_scene_04, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_04, Vector3.zero, Quaternion.identity);
 			break;
 		case 5:
-			Instantiate(popup_scene_05, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_05, Vector3.zero, Quaternion.identity);
 			break;
 		 case 6:
-			Instantiate(popup_scene_06, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_06, Vector3.zero, Quaternion.identity);
 			break;
 		case 7:
-			Instantiate(popup_scene_07, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_07, Vector3.zero, Quaternion.identity);
 			break;
 		case 8:
-			Instantiate(popup_scene_08, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_scene_08, Vector3.zero, Quaternion.identity);
 			break;
 		case 9:
-			Instantiate(popup_list, new Vector3(0,0,0), Quaternion.identity);
+			Instantiate(popup_list, Vector3.zero, Quaternion.identity);
 			break;
 		}
 	}
