@@ -186,7 +186,7 @@ public class Cam_Tilt : MonoBehaviour
         Camera.main.GetComponent<CameraRotate>().enabled = false;
 		
 		// Add AudioBGM
-		audioBgmSrc = gameObject.AddComponent("AudioSource") as AudioSource;
+		audioBgmSrc = gameObject.AddComponent<AudioSource>();
 		audioBgmSrc.clip = audioBgmClip;
 		audioBgmSrc.loop = true;
 		audioBgmSrc.playOnAwake = true;

@@ -275,14 +275,6 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>
-		/// Adds the engine's component of that class name, as in AddComponent("AudioSource").
-		/// </summary>
-		public Component AddComponent(string className)
-		{
-			return AddComponent(typeof(GameObject).Assembly.GetType("UnityEngine." + className));
-		}
-
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
