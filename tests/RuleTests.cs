@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on: the flips, the games' order and the switches' numbers.
+/// The rules that the reader tests rest on: the flips, the games' order and the switches' numbers.
 /// </summary>
 public class RuleTests
 {

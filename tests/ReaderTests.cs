@@ -2,9 +2,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/design.md, in its order.
+/// One test for each thing a reader can do with the book, in the order a reader meets them.
 /// </summary>
-public class JobTests
+public class ReaderTests
 {
 	[Fact]
 	public void OpenPlaysTheMusicAndTiltsTheCamera()
